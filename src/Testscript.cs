@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Both buttons share one rect, so a single tap satisfies both checks in the same GUI pass.
+/// Each invisible button lies over the arrow drawn for it: left and right.
 /// </summary>
 public class Testscript : MonoBehaviour {
 
@@ -40,9 +40,8 @@ public class Testscript : MonoBehaviour {
 				if( GUI.Button(new Rect (20,10, 120,120),  " ",  GUIStyle.none) ){
 			Application.LoadLevel("Act_1_Lvl_2");
 		}
-		// The second load only runs when "LevelSave" is at least 2; otherwise the first load alone
-		// applies.
-		if( GUI.Button(new Rect (20,10, 120,120),   " ",  GUIStyle.none)&& PlayerPrefs.GetInt("LevelSave") >= 2){
+		// The right button loads only when "LevelSave" is at least 2.
+		if( GUI.Button(new Rect (600,10, 120,120),   " ",  GUIStyle.none)&& PlayerPrefs.GetInt("LevelSave") >= 2){
 			Application.LoadLevel("Act_1_Lvl_3");
 		}
 	}

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class newLvl : MonoBehaviour {
 		/// <summary>
-		/// Static flags outlive scene loads; Start clears win so a reloaded level does not open
-		/// already won.
+		/// Static flags outlive scene loads; Start clears win and restores normal time so a
+		/// reloaded level does not open already won or paused.
 		/// </summary>
 		public static bool win;
 		public static bool die;
@@ -18,6 +18,7 @@ public class newLvl : MonoBehaviour {
 		// Use this for initialization
 		void Start () {
 				win = false;
+				Time.timeScale = 1f;
 		}
 		
 		// Update is called once per frame
@@ -53,8 +54,8 @@ public class newLvl : MonoBehaviour {
 				
 						
 						PlayerPrefs.SetInt ("LevelDieOrWim",1);
-						// Pauses physics and timed updates while the menu shows; the menu scenes
-						// restore timeScale to 1.
+						// Pauses physics and timed updates while the menu shows; every scene it
+						// leads to restores timeScale to 1 in its Start.
 						Time.timeScale = 0;
 						GUI.DrawTexture (new Rect (Screen.width / 2 - 125, 60, 300, 300), fon, ScaleMode.StretchToFill);
 						GUI.DrawTexture (new Rect (Screen.width / 2 - 75, 320, 65, 65), zanovo, ScaleMode.StretchToFill);
