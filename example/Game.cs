@@ -9,8 +9,10 @@ public static class Game {
 	public static readonly string[] Scenes = new[] { "StartGameMenu", "menu.vibor.loading", "menu.vibor" }
 		.Concat(Enumerable.Range(1, 15).Select(n => "Act_1_Lvl_" + n)).Append("Testscript").ToArray();
 
+	const string Help = "commands: touch X Y, key W|R|Escape, axis V, frame [N], show";
+
 	public static void Main(string[] args) {
-		Console.WriteLine("commands: touch X Y, key W|R|Escape, axis V, frame [N], show");
+		Console.WriteLine(Help);
 		Start(args.Length > 0 ? args[0] : "StartGameMenu");
 		for (string line; !Engine.quit && (line = Console.ReadLine()) != null;) {
 			try { Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
@@ -28,7 +30,7 @@ public static class Game {
 		case "frame": Engine.Run(w.Length > 1 ? int.Parse(w[1]) : 1); break;
 		case "show": Show(); break;
 		case null: break;
-		default: Console.WriteLine("commands: touch X Y, key W|R|Escape, axis V, frame [N], show"); break;
+		default: Console.WriteLine(Help); break;
 		}
 	}
 
