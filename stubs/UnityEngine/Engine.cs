@@ -27,7 +27,7 @@ namespace UnityEngine {
 			for (int i = 0; i < frames && !quit; i++) {
 				Input.fresh = i == 0;
 				GUI.clicks = Input.fresh ? Input.fingers.Select(f => new Vector2(f.x, Screen.height - f.y)).ToList() : new();
-				foreach (var b in Behaviours().Where(b => !b.started)) {
+				foreach (var b in Object.FindObjectsOfType<MonoBehaviour>().Where(b => !b.started)) {
 					b.started = true;
 					Send(b, "Start");
 				}
@@ -60,8 +60,7 @@ namespace UnityEngine {
 			build(Application.loadedLevelName);
 		}
 
-		static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-		static void Send(string message) => Behaviours().ForEach(b => Send(b, message));
+		static void Send(string message) => Array.ForEach(Object.FindObjectsOfType<MonoBehaviour>(), b => Send(b, message));
 		/// <summary>Calls a script's method by name, private ones too, as the engine does.</summary>
 		internal static void Send(MonoBehaviour b, string message, params object[] args) =>
 			b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(b, args);
