@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Level-select screen: each frame every touch is hit-tested against each level button, and a hit
-/// loads that level's scene by name.
+/// Level-select screen: each frame every touch is hit-tested against each level button that the
+/// destroy scripts have not removed, and a hit loads that level's scene by name.
 /// </summary>
 public class LoaderLvlMenu : MonoBehaviour {
 	public GUITexture LvL1;
@@ -45,7 +45,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			// Only this button is gated on saved progress; it needs "LevelSave" of at least 102,
 			// and with no saved key GetInt returns 0, so it stays locked.
-			if(LvL2.HitTest(touch.position) && PlayerPrefs.GetInt("LevelSave") >= 102){
+			if(LvL2 && LvL2.HitTest(touch.position) && PlayerPrefs.GetInt("LevelSave") >= 102){
 				Application.LoadLevel("Act_1_Lvl_2");
 				
 			}
@@ -57,7 +57,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			// Levels 3 to 15 load on any touch with no progress check; hiding locked buttons is
 			// left to the destroy scripts.
-			if(LvL3.HitTest(touch.position)  ){
+			if(LvL3 && LvL3.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_3");
 				
 			}
@@ -67,7 +67,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL4.HitTest(touch.position)  ){
+			if(LvL4 && LvL4.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_4");
 				
 			}
@@ -77,7 +77,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL5.HitTest(touch.position)  ){
+			if(LvL5 && LvL5.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_5");
 				
 			}
@@ -87,7 +87,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL6.HitTest(touch.position)  ){
+			if(LvL6 && LvL6.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_6");
 				
 			}
@@ -97,7 +97,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL7.HitTest(touch.position)  ){
+			if(LvL7 && LvL7.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_7");
 				
 			}
@@ -107,7 +107,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL8.HitTest(touch.position)  ){
+			if(LvL8 && LvL8.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_8");
 				
 			}
@@ -117,7 +117,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL9.HitTest(touch.position)  ){
+			if(LvL9 && LvL9.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_9");
 				
 			}
@@ -127,7 +127,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL10.HitTest(touch.position)  ){
+			if(LvL10 && LvL10.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_10");
 				
 			}
@@ -137,7 +137,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL11.HitTest(touch.position)  ){
+			if(LvL11 && LvL11.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_11");
 				
 			}
@@ -147,7 +147,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL12.HitTest(touch.position)  ){
+			if(LvL12 && LvL12.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_12");
 				
 			}
@@ -157,7 +157,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL13.HitTest(touch.position)  ){
+			if(LvL13 && LvL13.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_13");
 				
 			}
@@ -167,7 +167,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL14.HitTest(touch.position)  ){
+			if(LvL14 && LvL14.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_14");
 				
 			}
@@ -177,7 +177,7 @@ public class LoaderLvlMenu : MonoBehaviour {
 			
 			Touch touch = Input.GetTouch(i);
 			
-			if(LvL15.HitTest(touch.position)  ){
+			if(LvL15 && LvL15.HitTest(touch.position)  ){
 				Application.LoadLevel("Act_1_Lvl_15");
 				
 			}

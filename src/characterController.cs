@@ -26,18 +26,20 @@ public class characterController : MonoBehaviour {
 
 		for(int i = 0, l = Input.touchCount; i != l; i++){
 			Touch t = Input.GetTouch(i);
-			// Jumping and velocity only run inside the touch loop, so with no touches neither W
-			// nor movement take effect.
 			if(grounded){
-				if(Input.GetKeyDown(KeyCode.W) || jumpButt.HitTest(t.position)){
+				// Like W, a finger jumps once as it goes down; held, it would add the force again
+				// before grounded catches up with the jump.
+				if(jumpButt.HitTest(t.position) && t.phase == TouchPhase.Began){
 
 					rigidbody2D.AddForce(new Vector2(0, jumpForce));	
 				}
 			}
-			
-			rigidbody2D.velocity = new Vector2(move*maxSpeed, rigidbody2D.velocity.y);	
 
 		}
+		if(grounded && Input.GetKeyDown(KeyCode.W)){
+			rigidbody2D.AddForce(new Vector2(0, jumpForce));
+		}
+		rigidbody2D.velocity = new Vector2(move*maxSpeed, rigidbody2D.velocity.y);	
 		
 		// Move at zero keeps the current facing.
 		if (move>0  && !facingRight)
@@ -48,7 +50,7 @@ public class characterController : MonoBehaviour {
 		if(Input.GetKey(KeyCode.Escape)){
 			Application.Quit();
 		}
-		if(Input.GetKey(KeyCode.R)){
+		if(Input.GetKeyDown(KeyCode.R)){
 			Application.LoadLevel(Application.loadedLevel);
 		}
 	}

@@ -45,21 +45,21 @@ public class pmenu : MonoBehaviour {
         GUI.DrawTexture(new Rect((Screen.width/2)-25,140,120,120), restartBut, ScaleMode.ScaleAndCrop); 
         GUI.DrawTexture(new Rect((Screen.width/2)-25,280,120,120), menuBut, ScaleMode.ScaleAndCrop); 
         GUI.DrawTexture(new Rect((Screen.width/2)-25,210,120,120), grafonBut, ScaleMode.ScaleAndCrop); 
-				// Each invisible button uses the same Rect as the texture drawn above it, so the
-				// drawn image is the hit area.
-				if(GUI.Button (new Rect((Screen.width/2)-25,70,120,120),string.Empty, GUIStyle.none)){
+				// Each invisible button covers the part of its texture that the ones drawn after it
+				// leave showing, so a tap goes to the image it lands on.
+				if(GUI.Button (new Rect((Screen.width/2)-25,70,120,70),string.Empty, GUIStyle.none)){
 					menuon=false;
 					paused = false;
 					Time.timeScale=1.0f;
 				}
 				
-				if(GUI.Button (new Rect((Screen.width/2)-25,140,120,120),string.Empty, GUIStyle.none)){
+				if(GUI.Button (new Rect((Screen.width/2)-25,140,120,70),string.Empty, GUIStyle.none)){
 					// LoadLevel takes effect after the current frame, so timeScale set on the next
 					// line still applies to the reloaded scene.
 					Application.LoadLevel (Application.loadedLevel);
 					Time.timeScale=1.0f;
 				}
-				if(GUI.Button (new Rect((Screen.width/2)-25,280,120,120),string.Empty, GUIStyle.none)){
+				if(GUI.Button (new Rect((Screen.width/2)-25,330,120,70),string.Empty, GUIStyle.none)){
 					menuon=false;
 					// Clearing menuon and setting go swaps to the confirmation panel; timeScale is
 					// set to 1 here but the go block sets it back to 0 in the same pass.
@@ -78,16 +78,16 @@ public class pmenu : MonoBehaviour {
         GUI.DrawTexture(new Rect((Screen.width/2)-25,140,120,120), Normal, ScaleMode.ScaleAndCrop); 
         GUI.DrawTexture(new Rect((Screen.width/2)-25,210,120,120), Low, ScaleMode.ScaleAndCrop); 
         GUI.DrawTexture(new Rect((Screen.width/2)-25,280,120,120), BACK, ScaleMode.ScaleAndCrop); 
-				if(GUI.Button (new Rect((Screen.width/2)-25,70,120,120),string.Empty, GUIStyle.none)){
+				if(GUI.Button (new Rect((Screen.width/2)-25,70,120,70),string.Empty, GUIStyle.none)){
 					// Quality indices refer to the project's quality level list; a level missing
 					// from that list is not applied.
 					QualitySettings.SetQualityLevel(6);
 				}
 				
-				if(GUI.Button (new Rect((Screen.width/2)-25,140,120,120),string.Empty, GUIStyle.none)){
+				if(GUI.Button (new Rect((Screen.width/2)-25,140,120,70),string.Empty, GUIStyle.none)){
 					QualitySettings.SetQualityLevel(3);
 				}
-				if(GUI.Button (new Rect((Screen.width/2)-25,210,120,120),string.Empty, GUIStyle.none)){
+				if(GUI.Button (new Rect((Screen.width/2)-25,210,120,70),string.Empty, GUIStyle.none)){
 					QualitySettings.SetQualityLevel(1);
 				}
 				if(GUI.Button (new Rect((Screen.width/2)-25,280,120,120),string.Empty, GUIStyle.none)){

@@ -23,7 +23,7 @@ public abstract class Play {
 	}
 	protected static void Walk(float axis, int frames) {
 		Input.axis = axis;
-		Tap(400, 300, frames);
+		Engine.Run(frames);
 	}
 	protected static string Printed(Action act) {
 		var output = new StringWriter();
@@ -55,6 +55,7 @@ public class Menus : Play {
 		Tap(90, 480);
 		Assert.Equal("Act_1_Lvl_1", Scene);
 		Start("menu.vibor");
+		Engine.Run(1);
 		Tap(90, 60);
 		Assert.Equal("StartGameMenu", Scene);
 	}
@@ -109,7 +110,7 @@ public class Locks : Play {
 
 public class Player : Play {
 	[Fact]
-	public void HeldFingerWalksAndTurns() {
+	public void AxisWalksAndTurns() {
 		Start("Act_1_Lvl_1");
 		Walk(1, 10);
 		Assert.True(Player.transform.position.x > 1);
@@ -128,13 +129,16 @@ public class Player : Play {
 		Tap(730, 70);
 		Assert.True(Player.rigidbody2D.velocity.y < rising);
 		Assert.True(Player.transform.position.y > 2);
+		Start("Act_1_Lvl_1");
+		Tap(730, 70, 3);
+		Assert.InRange(Player.rigidbody2D.velocity.y, 0, 14);
 	}
 
 	[Fact]
 	public void KeysJumpReloadAndQuit() {
 		Start("Act_1_Lvl_1");
 		Input.keys.Add(KeyCode.W);
-		Tap(400, 300);
+		Engine.Run(1);
 		Assert.True(Player.rigidbody2D.velocity.y > 0);
 		var before = Player;
 		Input.keys.Add(KeyCode.R);
@@ -211,9 +215,9 @@ public class Zones : Play {
 }
 
 public class PauseMenu : Play {
-	// Screen points over the panel's four rows, which overlap: the first button that holds a tap takes it.
+	// Screen points on the showing part of each of the panel's four overlapping images.
 	// Pause menu: resume, restart, graphics, main menu; graphics panel: Max, Normal, Low, Back.
-	const float X = 380, Row1 = 500, Row2 = 380, Row3 = 330, Row4 = 250;
+	const float X = 380, Row1 = 495, Row2 = 425, Row3 = 330, Row4 = 235;
 
 	static void Pause() {
 		Start("Act_1_Lvl_1");
@@ -243,7 +247,8 @@ public class PauseMenu : Play {
 	[Fact]
 	public void GraphicsPanelSetsQualityAndGoesBack() {
 		Pause();
-		Tap(X, Row3);
+		Tap(X, 300); // the graphics image's lower part, drawn over the main-menu image
+		Assert.Contains(GUI.drawn, d => d.StartsWith("Max "));
 		Tap(X, Row1);
 		Assert.Equal(6, QualitySettings.GetQualityLevel());
 		Tap(X, Row2);

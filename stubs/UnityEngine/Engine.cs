@@ -61,9 +61,11 @@ namespace UnityEngine {
 		}
 
 		static void Send(string message) => Array.ForEach(Object.FindObjectsOfType<MonoBehaviour>(), b => Send(b, message));
-		/// <summary>Calls a script's method by name, private ones too, as the engine does.</summary>
-		internal static void Send(MonoBehaviour b, string message, params object[] args) =>
-			b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(b, args);
+		/// <summary>Calls a script's method by name, private ones too, as the engine does; what it throws is logged and the frame goes on.</summary>
+		internal static void Send(MonoBehaviour b, string message, params object[] args) {
+			try { b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(b, args); }
+			catch (TargetInvocationException e) { Console.WriteLine($"{b.GetType().Name}.{message}: {e.InnerException.Message}"); }
+		}
 	}
 
 	public static class Application {
@@ -101,7 +103,8 @@ namespace UnityEngine {
 	public static class Screen { public static readonly int width = 800, height = 600; }
 
 	public enum KeyCode { W, R, Escape }
-	public struct Touch { public Vector2 position; }
+	public enum TouchPhase { Began, Stationary }
+	public struct Touch { public Vector2 position; public TouchPhase phase; }
 
 	/// <summary>What the host holds down: fingers in screen pixels (origin bottom-left), keys and the horizontal axis.</summary>
 	public static class Input {
@@ -110,7 +113,7 @@ namespace UnityEngine {
 		public static float axis;
 		internal static bool fresh;
 		public static int touchCount => fingers.Count;
-		public static Touch GetTouch(int index) => new Touch { position = fingers[index] };
+		public static Touch GetTouch(int index) => new Touch { position = fingers[index], phase = fresh ? TouchPhase.Began : TouchPhase.Stationary };
 		public static float GetAxis(string axisName) => axisName == "Horizontal" ? axis : 0;
 		public static bool GetKey(KeyCode key) => keys.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => fresh && keys.Contains(key);

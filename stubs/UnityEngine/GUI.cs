@@ -31,6 +31,8 @@ namespace UnityEngine {
 	/// <summary>An on-screen image; pixelInset is its rect in screen pixels.</summary>
 	public class GUITexture : Component {
 		public Rect pixelInset;
-		public bool HitTest(Vector3 screenPosition) => this && pixelInset.Contains(screenPosition);
+		/// <summary>Like any engine call on a destroyed object, throws once the object is destroyed.</summary>
+		public bool HitTest(Vector3 screenPosition) =>
+			this ? pixelInset.Contains(screenPosition) : throw new InvalidOperationException($"{gameObject.name} has been destroyed but is still used");
 	}
 }
