@@ -17,8 +17,8 @@ public class pmenu : MonoBehaviour {
 		public Texture neok;
 		public string Restart;
 		public string MainMenu;
-		private bool OptionsGUI2 = false;
-		bool go = false;
+		private bool optionsOn = false;
+		bool confirmOn = false;
 		bool menuon = false;
 		bool paused = false;
 		public int itspu = 1;
@@ -61,18 +61,18 @@ public class pmenu : MonoBehaviour {
 				}
 				if(GUI.Button (new Rect((Screen.width/2)-25,330,120,70),string.Empty, GUIStyle.none)){
 					menuon=false;
-					// Clearing menuon and setting go swaps to the confirmation panel; timeScale is
-					// set to 1 here but the go block sets it back to 0 in the same pass.
-					go=true;
+					// Clearing menuon and setting confirmOn swaps to the confirmation panel; timeScale
+					// is set to 1 here but the confirmOn block sets it back to 0 in the same pass.
+					confirmOn=true;
 					Time.timeScale=1.0f;
 				}
 				if(GUI.Button (new Rect((Screen.width/2)-25,210,120,120),string.Empty, GUIStyle.none)){
 					menuon=false;
-					OptionsGUI2=true;
+					optionsOn=true;
 				}
 		}
-		// Only one of menuon, OptionsGUI2 and go is set at a time, so the panels never overlap.
-		if(OptionsGUI2){
+		// Only one of menuon, optionsOn and confirmOn is set at a time, so the panels never overlap.
+		if(optionsOn){
         GUI.DrawTexture(new Rect((Screen.width/2)-140,40,360,360), fonVideo, ScaleMode.ScaleAndCrop); 
         GUI.DrawTexture(new Rect((Screen.width/2)-25,70,120,120), Max, ScaleMode.ScaleAndCrop); 
         GUI.DrawTexture(new Rect((Screen.width/2)-25,140,120,120), Normal, ScaleMode.ScaleAndCrop); 
@@ -91,13 +91,13 @@ public class pmenu : MonoBehaviour {
 					QualitySettings.SetQualityLevel(1);
 				}
 				if(GUI.Button (new Rect((Screen.width/2)-25,280,120,120),string.Empty, GUIStyle.none)){
-					OptionsGUI2=false;
+					optionsOn=false;
 					menuon = true;
 				}
 			
 		}
 			
-			if(go){
+			if(confirmOn){
 				// Re-applied on every OnGUI call so time stays frozen while the confirmation is
 				// shown.
 				Time.timeScale=0.0f;
@@ -109,7 +109,7 @@ public class pmenu : MonoBehaviour {
 					Time.timeScale=1.0f;
 				}
 				if(GUI.Button (new Rect((Screen.width/2)+85,200,120,120),string.Empty, GUIStyle.none)){
-					go=false;
+					confirmOn=false;
 					menuon=true;
 				}
 		}
