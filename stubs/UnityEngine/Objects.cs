@@ -97,8 +97,3 @@ namespace UnityEngine {
 		public static implicit operator LayerMask(int value) => new LayerMask { value = value };
 	}
 }
-
-namespace UnityEngine.SocialPlatforms {
-	// Only makes the namespace, which characterController names in a using, seen from the scripts.
-	internal class Placeholder { }
-}
