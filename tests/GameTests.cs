@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 public abstract class Play {
 	protected static string Scene => Application.loadedLevelName;
 	protected static characterController Player => Object.FindObjectOfType<characterController>();
-	protected static float LevelSave => PlayerPrefs.GetInt("LevelSave");
+	protected static int LevelSave => PlayerPrefs.GetInt("LevelSave");
 
 	protected static void Start(string scene, int levelSave = 0) {
 		Game.Start(scene);

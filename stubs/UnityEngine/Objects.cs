@@ -47,11 +47,14 @@ namespace UnityEngine {
 
 	/// <summary>A child's position is kept relative to its parent, so it moves with it.</summary>
 	public class Transform : Component {
-		Transform up;
-		Vector3 local;
+		Transform parentTransform;
+		Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
-		public Transform parent { get => up; set { var p = position; up = value; position = p; } }
-		public Vector3 position { get => up == null ? local : up.position + local; set => local = up == null ? value : value - up.position; }
+		public Transform parent { get => parentTransform; set { var p = position; parentTransform = value; position = p; } }
+		public Vector3 position {
+			get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
+			set => localPosition = parentTransform == null ? value : value - parentTransform.position;
+		}
 	}
 
 	public class Camera : Component {
